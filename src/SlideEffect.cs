@@ -5,10 +5,10 @@ public class SlideEffect : MonoBehaviour
 {
 
 
-	private float angle;
-	private float time;
-	private float speed;
-	private string axis;
+	public float angle;
+	public float time;
+	public float speed;
+	public string axis;
 
 
 
@@ -19,8 +19,8 @@ public class SlideEffect : MonoBehaviour
 	/// </summary>
 	public static bool isSlideEffectDone=true;
 	/// <summary>
-	/// Unity creates components itself, so these fields are set only when this constructor is
-	/// called directly.
+	/// Unity creates components itself without calling this constructor, so a scene sets the
+	/// fields as it sets any inspector field.
 	/// </summary>
 	public SlideEffect(float angle, float time, float speed, string axis)
 	{
@@ -33,6 +33,7 @@ public class SlideEffect : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		StartCoroutine (slideEffect (angle, time, speed, axis));
 	}
 
 	/// <summary>
