@@ -129,12 +129,9 @@ public class TsAdsManager : MonoBehaviour {
 	/// </summary>
 	public void InitializeUnityAds()
 	{
-		string id=null;
-		id=AndroidUnityIDLoc;
-
 		if (Advertisement.isSupported)
 		{
-				Advertisement.Initialize (id);	
+				Advertisement.Initialize (AndroidUnityIDLoc);	
 		}
 		
 	}
@@ -144,9 +141,6 @@ public class TsAdsManager : MonoBehaviour {
 	/// </summary>
 	public static void ShowUnityAd()
 	{
-		string id=null;
-		id=AndroidUnityIDLoc;
-
 		if (Advertisement.IsReady())
 		{
 			Advertisement.Show();
