@@ -9,10 +9,6 @@ public class MainMenu : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        for (int i = 1; i <=5; i++)
-        {
-        }
-
         Screen.fullScreen = false;
 
         for (int i = 1; i <= 2; i++)
