@@ -13,8 +13,8 @@ public class DragRotation : MonoBehaviour
 
 	private float baseAngle;
 
-	int flag1=0, flag2=0;
-	Vector3 vpos;
+	int pauseFlag=0, playFlag=0;
+	Vector3 pausedAngles;
 	int flagb = 0;
 
 	private Vector3 screenPos;
@@ -44,34 +44,34 @@ public class DragRotation : MonoBehaviour
 		// Example: grabbed with the pointer at 90 degrees and the object facing 0, baseAngle is
 		// 90. Dragging the pointer to 120 degrees sets the rotation to 30.
 		float angleOffset = Mathf.Atan2(screenPos.y, screenPos.x) * Mathf.Rad2Deg - baseAngle;
-		// flag1 gates a single pause of the four animators. vpos keeps the angles seen at that
-		// moment.
-		if(flag1==0)
+		// pauseFlag gates a single pause of the four animators. pausedAngles keeps the angles seen
+		// at that moment.
+		if(pauseFlag==0)
 		{
-			vpos=transform.eulerAngles;
+			pausedAngles=transform.eulerAngles;
 			GameObject.Find("Fan1").GetComponent<tk2dSpriteAnimator>().Pause();
 			GameObject.Find("Fan2").GetComponent<tk2dSpriteAnimator>().Pause();
 			GameObject.Find("Mixer1").GetComponent<tk2dSpriteAnimator>().Pause();
 			GameObject.Find("Mixer2").GetComponent<tk2dSpriteAnimator>().Pause();
-			flag1=1;
+			pauseFlag=1;
 
 		}
 
-		// Any change in angles since the pause resumes the animators and clears flag2, re-arming
-		// the Play and fade block below.
-		if (vpos != transform.eulerAngles) 
+		// Any change in angles since the pause resumes the animators and clears playFlag,
+		// re-arming the Play and fade block below.
+		if (pausedAngles != transform.eulerAngles) 
 		{
 			GameObject.Find("Fan1").GetComponent<tk2dSpriteAnimator>().Resume();
 			GameObject.Find("Fan2").GetComponent<tk2dSpriteAnimator>().Resume();
 			GameObject.Find("Mixer1").GetComponent<tk2dSpriteAnimator>().Resume();
 			GameObject.Find("Mixer2").GetComponent<tk2dSpriteAnimator>().Resume();
-			flag1=0;
-			flag2 = 0;
+			pauseFlag=0;
+			playFlag = 0;
 		}
 		transform.rotation = Quaternion.AngleAxis(angleOffset, Vector3.forward);
 
-		// Runs only after a rotation change has cleared flag2, not on every drag frame.
-		if(flag2==0)
+		// Runs only after a rotation change has cleared playFlag, not on every drag frame.
+		if(playFlag==0)
 		{
 			GameObject.Find("Fan1").GetComponent<tk2dSpriteAnimator>().Play();
 			GameObject.Find("Fan2").GetComponent<tk2dSpriteAnimator>().Play();
@@ -95,7 +95,7 @@ public class DragRotation : MonoBehaviour
 
 			}
 
-			flag2 = 1;
+			playFlag = 1;
 		}
 		if (ActionMoveEvent != null) ActionMoveEvent();
 	}
