@@ -8,9 +8,9 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using static MainPathTests;
 
-public class JobTests
+public class MixerCracksAdsAndEffectsTests
 {
-	public JobTests() => SceneManager.LoadScene(0);
+	public MixerCracksAdsAndEffectsTests() => SceneManager.LoadScene(0);
 
 	static float Alpha(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().color.a;
 
