@@ -69,8 +69,8 @@ namespace ChartboostSDK
 
 	public static class Chartboost
 	{
-		public static bool cached, shown;
+		public static bool cached;
 		public static void cacheInterstitial(CBLocation location) { cached = true; Console.WriteLine("[Chartboost] interstitial cached"); }
-		public static void showInterstitial(CBLocation location) { shown = true; Console.WriteLine("[Chartboost] interstitial shown"); }
+		public static void showInterstitial(CBLocation location) => Console.WriteLine("[Chartboost] interstitial shown");
 	}
 }
